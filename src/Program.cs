@@ -73,7 +73,7 @@ namespace IfcRooms
         private static void Start()
         {
             //Zimmerinformationen werden abgerufen und im IFC-Pfad gespeichert
-            string ehoURL = "https://extranet.hotel-spider.com/shared/ota/2009A/OTA_HotelDescriptiveInfo.php";
+            string ehoURL = IfcSettings.otaURL ?? "https://extranet.hotel-spider.com/shared/ota/2009A/OTA_HotelDescriptiveInfo.php";
             string soFilePath=IfcSettings.ifcPath;
             string resultFile="";
             try
