@@ -51,10 +51,10 @@ namespace IfcRooms
             Application.Run(new Form1());
         }
 
-        private static void CloseApplication()
+        private static void CloseApplication(int exitCode = 1)
         {
             // Main calls this before Application.Run, so no message loop exists yet and the
-            // process ends through Environment.Exit with code 1, on success as well as on failure.
+            // process ends through Environment.Exit with exitCode: 0 after a successful fetch, else 1.
             if (Application.MessageLoop)
             {
                 // WinForms app
@@ -63,7 +63,7 @@ namespace IfcRooms
             else
             {
                 // Console app
-                System.Environment.Exit(1);
+                System.Environment.Exit(exitCode);
             }
         }
 
@@ -96,7 +96,7 @@ namespace IfcRooms
                 // only after a successful fetch.
                 CloseApplication();
             }
-            CloseApplication();
+            CloseApplication(0);
         }
     }
 }

@@ -28,11 +28,11 @@ check() {
 }
 
 run 18080
-check "fetch saves the rooms" 'grep -q Doppelzimmer "$dir/IfcRoomsInfo.info" && grep -q Einzelzimmer "$dir/IfcRoomsInfo.info"'
+check "fetch saves the rooms" '[ $rc = 0 ] && grep -q Doppelzimmer "$dir/IfcRoomsInfo.info" && grep -q Einzelzimmer "$dir/IfcRoomsInfo.info"'
 run ""
-check "missing settings are logged" 'grep -q "ist nicht vorhanden" "$dir/IfcRooms.log"'
+check "missing settings are logged" '[ $rc = 1 ] && grep -q "ist nicht vorhanden" "$dir/IfcRooms.log"'
 run 18089
-check "failed fetch is logged" '[ ! -e "$dir/IfcRoomsInfo.info" ] && grep -q WebException "$dir/IfcRooms.log"'
+check "failed fetch is logged" '[ $rc = 1 ] && [ ! -e "$dir/IfcRoomsInfo.info" ] && grep -q WebException "$dir/IfcRooms.log"'
 
 echo "$passed passed, $failed failed"
 [ "$failed" -eq 0 ]
