@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Ifc;
-using System.Xml.Serialization;
 using System.IO;
 
 namespace IfcRooms
@@ -30,7 +29,7 @@ namespace IfcRooms
             }
             else
             {
-                if (IfcNet.DnsTestOK(IfcSettings.dnsTestName)==true) //DNS Test in den Netzwerkeinstellungen prüfen
+                if (IfcNet.DnsTestOK(IfcSettings.dnsTestName)) //DNS Test in den Netzwerkeinstellungen prüfen
                 {
                     // Settings are read only after the DNS test passes, so Start relies on this
                     // call having filled ifcPath and logFile.
